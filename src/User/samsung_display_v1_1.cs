@@ -35,7 +35,7 @@ namespace UserModule_SAMSUNG_DISPLAY_V1_1
                 if ( Functions.TestForTrue ( Functions.BoolToInt ( CODEC_GATHERED == "*e UserInterface Extensions Event Pressed Signal: \"display01-on-btn\"\r\n** end\r\n" ) ) )
                     { 
                     __context__.SourceCodeLine = 15;
-                    DISPLAY_TX  .UpdateValue ( ""  ) ; 
+                    DISPLAY_TX  .UpdateValue ( "\u00AA\u0011\u0001\u0001\u0001\u0014"  ) ; 
                     }
                 
                 else 
@@ -44,7 +44,7 @@ namespace UserModule_SAMSUNG_DISPLAY_V1_1
                     if ( Functions.TestForTrue ( Functions.BoolToInt ( CODEC_GATHERED == "*e UserInterface Extensions Event Pressed Signal: \"display01-off-btn\"\r\n** end\r\n" ) ) )
                         { 
                         __context__.SourceCodeLine = 19;
-                        DISPLAY_TX  .UpdateValue ( ""  ) ; 
+                        DISPLAY_TX  .UpdateValue ( "\u00AA\u0011\u0001\u0001\u0000\u0013"  ) ; 
                         }
                     
                     else 
@@ -53,7 +53,7 @@ namespace UserModule_SAMSUNG_DISPLAY_V1_1
                         if ( Functions.TestForTrue ( Functions.BoolToInt ( CODEC_GATHERED == "*s Standby State: Off\r\n** end\r\n" ) ) )
                             { 
                             __context__.SourceCodeLine = 23;
-                            DISPLAY_TX  .UpdateValue ( ""  ) ; 
+                            DISPLAY_TX  .UpdateValue ( "\u00AA\u0011\u0001\u0001\u0001\u0014"  ) ; 
                             }
                         
                         else 
@@ -62,7 +62,7 @@ namespace UserModule_SAMSUNG_DISPLAY_V1_1
                             if ( Functions.TestForTrue ( Functions.BoolToInt ( CODEC_GATHERED == "*s Standby State: Standby\r\n** end\r\n" ) ) )
                                 { 
                                 __context__.SourceCodeLine = 27;
-                                DISPLAY_TX  .UpdateValue ( ""  ) ; 
+                                DISPLAY_TX  .UpdateValue ( "\u00AA\u0011\u0001\u0001\u0000\u0013"  ) ; 
                                 } 
                             } 
                         } 
