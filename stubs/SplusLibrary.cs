@@ -18,6 +18,8 @@ namespace Crestron.Logos.SplusLibrary
             return gathered;
         }
 
+        // 1-based position of the first match in the buffer; 0 when it holds none.
+        public static int Find( string match, BufferInput buffer ) { return buffer.Value.IndexOf( match, StringComparison.Ordinal ) + 1; }
         public static void ClearBuffer( BufferInput buffer ) { buffer.Value = ""; }
         public static bool TestForTrue( int value ) { return value != 0; }
         public static int BoolToInt( bool value ) { return value ? 1 : 0; }

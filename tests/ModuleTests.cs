@@ -30,6 +30,12 @@ public class ModuleTests
         Assert.Equal( frame, Assert.Single( Sent( message ) ) );
     }
 
+    [Fact]
+    public void EachMessageOfOneArrivalSendsItsFrame()
+    {
+        Assert.Equal( On + "|" + Off, string.Join( "|", Sent( "*s Standby State: Off\r\n** end\r\n*s Standby State: Standby\r\n** end\r\n" ) ) );
+    }
+
     [Theory]
     [InlineData( "*s Standby State: Halfwake\r\n** end\r\n" )]
     [InlineData( "*e UserInterface Extensions Event Pressed Signal: \"display02-on-btn\"\r\n** end\r\n" )]

@@ -28,9 +28,9 @@ namespace UserModule_SAMSUNG_DISPLAY_V1_1
                 Crestron.Logos.SplusObjects.SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
                 
                 __context__.SourceCodeLine = 11;
+                while ( Functions.TestForTrue ( Functions.Find ( "\r\n** end\r\n" , CODEC_RX ) ) )
+                    { 
                 CODEC_GATHERED  .UpdateValue ( Functions.Gather ( "\r\n** end\r\n" , CODEC_RX )  ) ; 
-                __context__.SourceCodeLine = 12;
-                Functions.ClearBuffer ( CODEC_RX ) ; 
                 __context__.SourceCodeLine = 13;
                 if ( Functions.TestForTrue ( Functions.BoolToInt ( CODEC_GATHERED == "*e UserInterface Extensions Event Pressed Signal: \"display01-on-btn\"\r\n** end\r\n" ) ) )
                     { 
@@ -67,6 +67,9 @@ namespace UserModule_SAMSUNG_DISPLAY_V1_1
                             } 
                         } 
                     }
+                    }
+                __context__.SourceCodeLine = 12;
+                Functions.ClearBuffer ( CODEC_RX ) ; 
                 
                 
             }
