@@ -30,43 +30,43 @@ namespace UserModule_SAMSUNG_DISPLAY_V1_1
                 __context__.SourceCodeLine = 11;
                 while ( Functions.TestForTrue ( Functions.Find ( "\r\n** end\r\n" , CODEC_RX ) ) )
                     { 
-                CODEC_GATHERED  .UpdateValue ( Functions.Gather ( "\r\n** end\r\n" , CODEC_RX )  ) ; 
-                __context__.SourceCodeLine = 13;
-                if ( Functions.TestForTrue ( Functions.BoolToInt ( CODEC_GATHERED == "*e UserInterface Extensions Event Pressed Signal: \"display01-on-btn\"\r\n** end\r\n" ) ) )
-                    { 
-                    __context__.SourceCodeLine = 15;
-                    DISPLAY_TX  .UpdateValue ( "\u00AA\u0011\u0001\u0001\u0001\u0014"  ) ; 
-                    }
-                
-                else 
-                    {
-                    __context__.SourceCodeLine = 17;
-                    if ( Functions.TestForTrue ( Functions.BoolToInt ( CODEC_GATHERED == "*e UserInterface Extensions Event Pressed Signal: \"display01-off-btn\"\r\n** end\r\n" ) ) )
+                    CODEC_GATHERED  .UpdateValue ( Functions.Gather ( "\r\n** end\r\n" , CODEC_RX )  ) ; 
+                    __context__.SourceCodeLine = 13;
+                    if ( Functions.TestForTrue ( Functions.BoolToInt ( CODEC_GATHERED == "*e UserInterface Extensions Event Pressed Signal: \"display01-on-btn\"\r\n** end\r\n" ) ) )
                         { 
-                        __context__.SourceCodeLine = 19;
-                        DISPLAY_TX  .UpdateValue ( "\u00AA\u0011\u0001\u0001\u0000\u0013"  ) ; 
+                        __context__.SourceCodeLine = 15;
+                        DISPLAY_TX  .UpdateValue ( "\u00AA\u0011\u0001\u0001\u0001\u0014"  ) ; 
                         }
                     
                     else 
                         {
-                        __context__.SourceCodeLine = 21;
-                        if ( Functions.TestForTrue ( Functions.BoolToInt ( CODEC_GATHERED == "*s Standby State: Off\r\n** end\r\n" ) ) )
+                        __context__.SourceCodeLine = 17;
+                        if ( Functions.TestForTrue ( Functions.BoolToInt ( CODEC_GATHERED == "*e UserInterface Extensions Event Pressed Signal: \"display01-off-btn\"\r\n** end\r\n" ) ) )
                             { 
-                            __context__.SourceCodeLine = 23;
-                            DISPLAY_TX  .UpdateValue ( "\u00AA\u0011\u0001\u0001\u0001\u0014"  ) ; 
+                            __context__.SourceCodeLine = 19;
+                            DISPLAY_TX  .UpdateValue ( "\u00AA\u0011\u0001\u0001\u0000\u0013"  ) ; 
                             }
                         
                         else 
                             {
-                            __context__.SourceCodeLine = 25;
-                            if ( Functions.TestForTrue ( Functions.BoolToInt ( CODEC_GATHERED == "*s Standby State: Standby\r\n** end\r\n" ) ) )
+                            __context__.SourceCodeLine = 21;
+                            if ( Functions.TestForTrue ( Functions.BoolToInt ( CODEC_GATHERED == "*s Standby State: Off\r\n** end\r\n" ) ) )
                                 { 
-                                __context__.SourceCodeLine = 27;
-                                DISPLAY_TX  .UpdateValue ( "\u00AA\u0011\u0001\u0001\u0000\u0013"  ) ; 
+                                __context__.SourceCodeLine = 23;
+                                DISPLAY_TX  .UpdateValue ( "\u00AA\u0011\u0001\u0001\u0001\u0014"  ) ; 
+                                }
+                            
+                            else 
+                                {
+                                __context__.SourceCodeLine = 25;
+                                if ( Functions.TestForTrue ( Functions.BoolToInt ( CODEC_GATHERED == "*s Standby State: Standby\r\n** end\r\n" ) ) )
+                                    { 
+                                    __context__.SourceCodeLine = 27;
+                                    DISPLAY_TX  .UpdateValue ( "\u00AA\u0011\u0001\u0001\u0000\u0013"  ) ; 
+                                    } 
                                 } 
                             } 
-                        } 
-                    }
+                        }
                     }
                 __context__.SourceCodeLine = 12;
                 Functions.ClearBuffer ( CODEC_RX ) ; 
